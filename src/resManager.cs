@@ -100,12 +100,14 @@ public static class res {
 public class resManager {
 	
 	/// <summary>
-	/// Constructing the manager replaces the loot and monster tables with freshly parsed XML,
+	/// Constructing the manager replaces the loot, monster and rune tables with freshly parsed XML,
 	/// discarding any earlier contents.
 	/// </summary>
 	public resManager() {
 		res.items_loot = xmlParser.Instance.LoadLootInfo();
 		res.monstersDescriptionsText_ENG = xmlParser.Instance.LoadMonsterInfo();		
+		res.runeDescriptionsText_ENG = xmlParser.Instance.LoadRuneInfo();
+		res.items_rune = load_items_rune(LOCALIZATION.en);
 	}
 	
 	/// <summary>
