@@ -83,8 +83,12 @@ public static class example {
 		                  rateManager.use.gameCounts, rateManager.use.dontAskMeAgain, PlayerPrefs.GetInt("dontAskRate", 0));
 	}
 	
-	static string levels(heroRes hero) {
-		return string.Join(", ", hero.skills.Values.Select(s => s.level));
+	public static heroRes newHero(string prefix) {
+		return new heroRes(12.2f, 7.5f, 1.5f, 0.1f, prefix, 1, true);
+	}
+	
+	public static int[] levels(heroRes hero) {
+		return hero.skills.Values.Select(s => s.level).ToArray();
 	}
 	
 	static void Main() {
@@ -103,7 +107,7 @@ public static class example {
 		
 		Console.WriteLine("== Heroes");
 		foreach(string prefix in heroPrefixes) {
-			heroRes hero = new heroRes(12.2f, 7.5f, 1.5f, 0.1f, prefix, 1, true);
+			heroRes hero = newHero(prefix);
 			Console.WriteLine("{0} ({1}): HP {2}, attack {3}, initiative {4}, crit {5}; instance {6}, scale {7}, active {8}", hero.nameID, hero.descriptionID,
 			                  hero.stateHP, hero.stateAttack, hero.stateInitiative, hero.stateCrit, hero.heroObj.name, hero.heroObj.transform.localScale.x, hero.heroObj.active);
 			foreach(skillRes s in hero.skills.Values)
@@ -119,26 +123,26 @@ public static class example {
 			}
 		
 		Console.WriteLine("== Skill levels");
-		heroRes warrior = new heroRes(12.2f, 7.5f, 1.5f, 0.1f, "warrior", 1, true);
+		heroRes warrior = newHero("warrior");
 		int level = 2;
 		foreach(skillRes s in warrior.skills.Values)
 			s.level = level++;
 		warrior.saveSkills();
-		Console.WriteLine("saved warrior: " + levels(warrior));
-		heroRes restored = new heroRes(12.2f, 7.5f, 1.5f, 0.1f, "warrior", 1, true);
-		Console.WriteLine("new warrior: " + levels(restored));
+		Console.WriteLine("saved warrior: " + string.Join(", ", levels(warrior)));
+		heroRes restored = newHero("warrior");
+		Console.WriteLine("new warrior: " + string.Join(", ", levels(restored)));
 		restored.UpdateSkill();
-		Console.WriteLine("after UpdateSkill: " + levels(restored));
+		Console.WriteLine("after UpdateSkill: " + string.Join(", ", levels(restored)));
 		restored.skills[restored.skill_1_ID].level = 9;
 		restored.skills[restored.skill_4_ID].level = 7;
 		restored.saveSkills();
-		Console.WriteLine("saved warrior: " + levels(restored));
-		heroRes further = new heroRes(12.2f, 7.5f, 1.5f, 0.1f, "warrior", 1, true);
+		Console.WriteLine("saved warrior: " + string.Join(", ", levels(restored)));
+		heroRes further = newHero("warrior");
 		further.UpdateLastSkill();
-		Console.WriteLine("new warrior after UpdateLastSkill: " + levels(further));
-		heroRes mage = new heroRes(12.2f, 7.5f, 1.5f, 0.1f, "mage", 1, true);
+		Console.WriteLine("new warrior after UpdateLastSkill: " + string.Join(", ", levels(further)));
+		heroRes mage = newHero("mage");
 		mage.UpdateSkill();
-		Console.WriteLine("mage after UpdateSkill: " + levels(mage));
+		Console.WriteLine("mage after UpdateSkill: " + string.Join(", ", levels(mage)));
 		
 		Console.WriteLine("== Rate prompt");
 		press(gamesUntilPrompt(), "remindLater");

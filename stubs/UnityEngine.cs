@@ -173,7 +173,7 @@ namespace UnityEngine {
 						((MonoBehaviour)c).StartCoroutine(routine);
 				}
 			foreach (Coroutine co in running.ToArray())
-				if (!co.done && running.Contains(co) && co.ready())
+				if (running.Contains(co) && co.ready())
 					co.step();
 			running.RemoveAll(co => co.done);
 		}
@@ -249,9 +249,8 @@ namespace UnityEngine {
 		/// Loads a file of the output's Resources folder by its path without extension, or null.
 		/// </summary>
 		public static Object Load(string path) {
-			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
-			foreach (string file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
-				return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) };
+			foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources"), path + ".*"))
+				return new TextAsset { name = path, text = File.ReadAllText(file) };
 			return null;
 		}
 	}

@@ -15,14 +15,6 @@ public class gameTests {
 		example.loadScene();
 	}
 	
-	static heroRes newHero(string prefix) {
-		return new heroRes(12.2f, 7.5f, 1.5f, 0.1f, prefix, 1, true);
-	}
-	
-	static int[] levels(heroRes hero) {
-		return hero.skills.Values.Select(s => s.level).ToArray();
-	}
-	
 	//////////////////////////////////////////////////
 	// Game data
 	//////////////////////////////////////////////////
@@ -43,7 +35,7 @@ public class gameTests {
 	
 	[Fact]
 	public void heroComesFromItsPrefabAndData() {
-		heroRes hero = newHero("mage");
+		heroRes hero = example.newHero("mage");
 		Assert.Equal(13, hero.stateHP);
 		Assert.Equal(8, hero.stateAttack);
 		Assert.Equal("Mage", hero.nameID);
@@ -55,9 +47,9 @@ public class gameTests {
 		Assert.False(hero.heroObj.active);
 		Assert.Equal(1.3f, hero.heroObj.transform.localScale.x);
 		// no prefab; then a prefab but no data
-		Assert.Throws<KeyNotFoundException>(() => newHero("rogue"));
+		Assert.Throws<KeyNotFoundException>(() => example.newHero("rogue"));
 		res.heroes["rogueHero"] = new GameObject("rogueHero");
-		Assert.Throws<KeyNotFoundException>(() => newHero("rogue"));
+		Assert.Throws<KeyNotFoundException>(() => example.newHero("rogue"));
 	}
 	
 	[Fact]
@@ -81,7 +73,7 @@ public class gameTests {
 	
 	[Fact]
 	public void skillModifiersAreGivenOrCopiedFromTheBase() {
-		skillRes cleave = newHero("warrior").skills["cleave"];
+		skillRes cleave = example.newHero("warrior").skills["cleave"];
 		Assert.Equal(new float[] { 4f, 2f }, new float[] { cleave.valModifier, cleave.valModifier2 });
 		skillRes plain = new skillRes("a", "b", "c", "d", 1f, 2f, 3f, 4f, 0f, 9f, 9f, 9f, 0.5f, 2);
 		Assert.Equal(new float[] { 1f, 2f, 3f, 4f }, new float[] { plain.valModifier, plain.valModifier2, plain.valModifier3, plain.valModifier4 });
@@ -92,26 +84,26 @@ public class gameTests {
 	//////////////////////////////////////////////////
 	[Fact]
 	public void skillLevelsAreSavedAndRestoredPerHero() {
-		heroRes warrior = newHero("warrior");
+		heroRes warrior = example.newHero("warrior");
 		warrior.UpdateSkill();
-		Assert.Equal(new int[] { 1, 1, 1, 1 }, levels(warrior));
+		Assert.Equal(new int[] { 1, 1, 1, 1 }, example.levels(warrior));
 		int level = 2;
 		foreach(skillRes s in warrior.skills.Values)
 			s.level = level++;
 		warrior.saveSkills();
-		heroRes restored = newHero("warrior");
-		Assert.Equal(new int[] { 1, 1, 1, 1 }, levels(restored));
+		heroRes restored = example.newHero("warrior");
+		Assert.Equal(new int[] { 1, 1, 1, 1 }, example.levels(restored));
 		restored.UpdateSkill();
-		Assert.Equal(new int[] { 2, 3, 4, 5 }, levels(restored));
+		Assert.Equal(new int[] { 2, 3, 4, 5 }, example.levels(restored));
 		restored.skills[restored.skill_1_ID].level = 9;
 		restored.skills[restored.skill_4_ID].level = 7;
 		restored.saveSkills();
-		heroRes further = newHero("warrior");
+		heroRes further = example.newHero("warrior");
 		further.UpdateLastSkill();
-		Assert.Equal(new int[] { 1, 1, 1, 7 }, levels(further));
-		heroRes mage = newHero("mage");
+		Assert.Equal(new int[] { 1, 1, 1, 7 }, example.levels(further));
+		heroRes mage = example.newHero("mage");
 		mage.UpdateSkill();
-		Assert.Equal(new int[] { 1, 1, 1, 1 }, levels(mage));
+		Assert.Equal(new int[] { 1, 1, 1, 1 }, example.levels(mage));
 	}
 	
 	//////////////////////////////////////////////////
