@@ -15,7 +15,7 @@ public class splashEffect_script : MonoBehaviour {
 		transform.position = new Vector3(transform.position.x, transform.position.y, -9.5f);
 		// The sprite is looked up by the enum name, so the atlas needs a sprite named criticalHit.
 		spr.spriteId = spr.GetSpriteIdByName(type.ToString());
-		spr.color = new Color(0f, 0f, 0f, 1f);
+		spr.color = new Color(1f, 1f, 1f, 1f);
 		StartCoroutine(coHandle());
 	}
 	

@@ -172,7 +172,7 @@ public class gameTests {
 			splash.GetComponent<splashEffect_script>().ini(splashEffect_script.TYPE.criticalHit);
 			Assert.Equal(-9.5f, splash.transform.position.z);
 			Assert.Equal(1, spr.spriteId);
-			Assert.Equal(new Color(0f, 0f, 0f, 1f), spr.color);
+			Assert.Equal(new Color(1f, 1f, 1f, 1f), spr.color);
 			Assert.True(spr.scale.x < 0.2f);
 			List<float> scales = new List<float>(), alphas = new List<float>();
 			while(splash.active && scales.Count < 64) {
