@@ -170,7 +170,6 @@ public static class example {
 				if(frame % 4 == 0 || !splash.active)
 					Console.WriteLine("  {0:0.000} s: scale {1:0.00}, alpha {2:0.00}, active {3}", frame * Time.deltaTime, spr.scale.x, spr.color.a, splash.active);
 			}
-			Console.WriteLine("pool keeps {0}", dungeonManager.use.splashEffectPool.Count);
 		}
 	}
 }

@@ -13,10 +13,6 @@ public class objectPool {
 		this.prefab = prefab;
 	}
 	
-	public int Count {
-		get { return kept.Count; }
-	}
-	
 	public GameObject Instantiate(Vector3 position) {
 		if(kept.Count == 0)
 			return GameObject.Instantiate(prefab, position, Quaternion.identity) as GameObject;

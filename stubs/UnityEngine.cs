@@ -250,7 +250,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static Object Load(string path) {
 			foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources"), path + ".*"))
-				return new TextAsset { name = path, text = File.ReadAllText(file) };
+				return new TextAsset { text = File.ReadAllText(file) };
 			return null;
 		}
 	}

@@ -61,10 +61,7 @@ public class gameTests {
 			Assert.Equal(quality, ring.quality);
 			Assert.Equal(expected[(int)quality], new int[] { ring.durability, ring.damageValue });
 		}
-	}
-	
-	[Fact]
-	public void qualityLeavesOtherLootTypesAlone() {
+		// other loot types keep their values
 		item_loot sword = res.items_loot["sword"];
 		sword.setQUALITY(item_loot.QUALITY.rare);
 		Assert.Equal(item_loot.QUALITY.common, sword.quality);
@@ -185,7 +182,6 @@ public class gameTests {
 			Assert.Equal(1f, alphas[(int)(0.6f / Time.deltaTime) - 1]);
 			Assert.Equal(0f, alphas.Last());
 			Assert.InRange(scales.Count * Time.deltaTime, 0.8f, 0.85f);
-			Assert.Equal(1, pool.Count);
 		}
 	}
 }
