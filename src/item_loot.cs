@@ -43,10 +43,10 @@ public class item_loot : item {
 		this.salvageCost = salvageCost ;
 		this.durability = durability ;
 		this.damageValue = damageValue ;
-		this.loot_type = (LOOT_TYPE)(int)System.Enum.Parse(typeof(LOOT_TYPE),lootType_str);
-		this.quantity = (QUANTITY)(int)System.Enum.Parse(typeof(QUANTITY),quantity_str);
-		this.type = (TYPE)(int)System.Enum.Parse(typeof(TYPE),type_str);
-		this.salvage_type = (SALVAGE_TYPE)(int)System.Enum.Parse(typeof(SALVAGE_TYPE),salvagetype_str);
+		this.loot_type = (LOOT_TYPE)System.Enum.Parse(typeof(LOOT_TYPE),lootType_str);
+		this.quantity = (QUANTITY)System.Enum.Parse(typeof(QUANTITY),quantity_str);
+		this.type = (TYPE)System.Enum.Parse(typeof(TYPE),type_str);
+		this.salvage_type = (SALVAGE_TYPE)System.Enum.Parse(typeof(SALVAGE_TYPE),salvagetype_str);
 	}
 	
 	/// <summary>

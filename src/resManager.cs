@@ -145,21 +145,21 @@ public class resManager {
 		Dictionary<string,item_rune>	items_rune = new Dictionary<string,item_rune>() ;
 		// Dictionary keys are code names while the description keys are display titles, so both
 		// sets must stay in step with the data.
-		items_rune.Add("fireBall",(item_rune)new fireBall_rune("icons_ability/0",dict["Fireball"],1,
-		                                                       item_rune.TYPE.fireball_type,true,false));
-		items_rune.Add("firstStrike",(item_rune)new firstStrike_rune("icons_ability/1",dict["First strike"],
-		                                                             item_rune.TYPE.firstStrike_type,false,true));
-		items_rune.Add("power",(item_rune)new power_rune("icons_ability/2",dict["Power"],
-		                                                 item_rune.TYPE.power_type,false,true));
-		items_rune.Add("teleport_scroll",(item_rune)new teleport_scroll("icons_ability/3",dict["Move enemy"],
-		                                                                item_rune.TYPE.moveEnemy_type,true,false));
+		items_rune.Add("fireBall",new fireBall_rune("icons_ability/0",dict["Fireball"],1,
+		                                            item_rune.TYPE.fireball_type,true,false));
+		items_rune.Add("firstStrike",new firstStrike_rune("icons_ability/1",dict["First strike"],
+		                                                  item_rune.TYPE.firstStrike_type,false,true));
+		items_rune.Add("power",new power_rune("icons_ability/2",dict["Power"],
+		                                      item_rune.TYPE.power_type,false,true));
+		items_rune.Add("teleport_scroll",new teleport_scroll("icons_ability/3",dict["Move enemy"],
+		                                                     item_rune.TYPE.moveEnemy_type,true,false));
 		// Polymorph and ice prison share general_scroll and differ only by TYPE.
-		items_rune.Add("polymorph_scroll",(item_rune)new general_scroll("icons_ability/4",dict["Polymorph"],
-		                                                                item_rune.TYPE.polymorph_type,true,false));
-		items_rune.Add("thunder_scroll",(item_rune)new thunder_scroll("icons_ability/5",dict["Lightning"],
-		                                                              item_rune.TYPE.thunder_type,true,false));
-		items_rune.Add("ice_scroll",(item_rune)new general_scroll("icons_ability/6",dict["Ice prison"],
-		                                                          item_rune.TYPE.icePrison_type,true,false));
+		items_rune.Add("polymorph_scroll",new general_scroll("icons_ability/4",dict["Polymorph"],
+		                                                     item_rune.TYPE.polymorph_type,true,false));
+		items_rune.Add("thunder_scroll",new thunder_scroll("icons_ability/5",dict["Lightning"],
+		                                                   item_rune.TYPE.thunder_type,true,false));
+		items_rune.Add("ice_scroll",new general_scroll("icons_ability/6",dict["Ice prison"],
+		                                               item_rune.TYPE.icePrison_type,true,false));
 		return items_rune ;
 	}
 	
