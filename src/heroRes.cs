@@ -43,9 +43,7 @@ public class heroRes {
 	               int		unlockLevel,
 	               bool availableInFree) {
 		
-		Dictionary<string, string > dict = new Dictionary<string, string> ();
-			
-		dict = xmlParser.Instance.LoadHeroInfo(prefixNameID);
+		Dictionary<string, string > dict = xmlParser.Instance.LoadHeroInfo(prefixNameID);
 		//	load main parameters
 		this.availableInFree = availableInFree;
 		// Needs a prefab keyed prefixNameID + "Hero" in res.heroes, or the lookup throws.
