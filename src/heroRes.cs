@@ -84,17 +84,17 @@ public class heroRes {
 	public void UpdateSkill()
 	{
 		// Expects at least four entries, indexed in the same order saveSkills writes them.
-		int[] skilllArr = gameState.Instance.LoadSkills(prefixName);
-		skills[skill_1_ID].level = skilllArr[0];
-		skills[skill_2_ID].level = skilllArr[1];
-		skills[skill_3_ID].level = skilllArr[2];
-		skills[skill_4_ID].level = skilllArr[3];
+		int[] skillLevels = gameState.Instance.LoadSkills(prefixName);
+		skills[skill_1_ID].level = skillLevels[0];
+		skills[skill_2_ID].level = skillLevels[1];
+		skills[skill_3_ID].level = skillLevels[2];
+		skills[skill_4_ID].level = skillLevels[3];
 	}
 	
 	//	update only the last skill
 	public void UpdateLastSkill(){
-		int[] skilllArr = gameState.Instance.LoadSkills(prefixName);
-		skills[skill_4_ID].level = skilllArr[3];
+		int[] skillLevels = gameState.Instance.LoadSkills(prefixName);
+		skills[skill_4_ID].level = skillLevels[3];
 	}
 
 }
